@@ -147,8 +147,14 @@ public class jobs
         Click("singleBlastObject");
         Fire();
         var shot = Find("singleBlast(Clone)");
-        Step(95);
+        Input.held["Horizontal"] = 1;
+        Step(20);
+        Input.held["Horizontal"] = -1;
+        Step(20);
+        Input.held.Clear();
+        Step(55);
         Assert.True(shot.transform.position.y > 14);
+        Assert.InRange(shot.transform.position.x, -0.01f, 0.01f);
         Step(10);
         Assert.DoesNotContain(shot, Engine.scene);
         Shoot(smallAsteroid);
@@ -234,6 +240,12 @@ public class jobs
         Click("smallMissileObject");
         Assert.Equal(Find("storageSlot2").transform.position, Find("smallMissileObject").transform.position);
         Assert.Equal(new[] { 1, 1, 1, 0, 0, 0, 0, 0 }, itemStorage.itemArray);
+        System.Array.Fill(itemStorage.itemArray, 1);
+        var errors = new System.IO.StringWriter();
+        System.Console.SetError(errors);
+        Click("dualBlastObject");
+        Assert.Empty(errors.ToString());
+        Assert.Equal(Find("energyItemHolder").transform.position, Find("dualBlastObject").transform.position);
     }
 
     [Fact]
@@ -252,12 +264,18 @@ public class jobs
     }
 
     [Fact]
-    public void DualBlastFiresThreeShotsSpreadAroundTheFacing()
+    public void SplitWeaponsFireShotsSpreadAroundTheFacingEachOnItsOwnTimer()
     {
         Click("dualBlastObject");
         Fire();
-        var shots = Engine.scene.Where(go => go.name == "dualBlast(Clone)").ToList();
-        Assert.Equal(3, shots.Select(shot => shot.transform.rotation.z).Distinct().Count());
+        var shots = Engine.scene.Where(go => go.name == "dualBlast(Clone)").Select(shot => shot.transform.rotation.z).ToList();
+        Assert.Equal(3, shots.Distinct().Count());
+        Click("smallMissileObject");
+        projectileSpawn.missileSplit = 2;
+        projectileSpawn.missileSpread = 4;
+        Fire();
+        Assert.Equal(3, Count("dualBlast(Clone)"));
+        Assert.Equal(shots, Engine.scene.Where(go => go.name == "smallMissile(Clone)").Select(shot => shot.transform.rotation.z));
     }
 
     [Fact]

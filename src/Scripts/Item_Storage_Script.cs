@@ -24,7 +24,7 @@ public class itemStorage : UnityEngine.MonoBehaviour
     public virtual int openSlot()
     {
         int i = 0;
-        int slot= 0;
+        int slot= -1;
         for (int check = 0; (((i < itemArray.Length) && (check == 0))); i++)
             if ((itemArray[i] == 0))
             {

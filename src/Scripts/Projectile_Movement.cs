@@ -30,9 +30,9 @@ public class projectileMovement : UnityEngine.MonoBehaviour
         rotationMath();
 
         if ((this.gameObject.name == "streamLaser(Clone)"))
-            transform.Translate(PlayerObject.transform.up * (relativeSpeed * UnityEngine.Time.deltaTime));
+            transform.Translate(UnityEngine.Vector3.up * (relativeSpeed * UnityEngine.Time.deltaTime));
         else
-            transform.Translate(PlayerObject.transform.up * ((overallSpeed + Speed) * UnityEngine.Time.deltaTime));
+            transform.Translate(UnityEngine.Vector3.up * ((overallSpeed + Speed) * UnityEngine.Time.deltaTime));
     }
 
     public virtual void rotationMath()

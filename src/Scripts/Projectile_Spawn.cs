@@ -47,7 +47,7 @@ public class projectileSpawn : UnityEngine.MonoBehaviour
                 if ((energySplit == 0))
                     energySpawn();
                 else
-                    SplitSpawn();
+                    SplitSpawn(true);
             }
 
             if (((itemStorage.missileEquip == 1) && !(missileTime >= UnityEngine.Time.time)))
@@ -57,7 +57,7 @@ public class projectileSpawn : UnityEngine.MonoBehaviour
                 if ((missileSplit == 0))
                     missileSpawn();
                 else
-                    SplitSpawn();
+                    SplitSpawn(false);
             }
         }
     }
@@ -79,7 +79,7 @@ public class projectileSpawn : UnityEngine.MonoBehaviour
         UnityEngine.Object.Instantiate(MissileWeapon, transform.position, spawnAngle);
     }
 
-    public virtual void SplitSpawn()
+    public virtual void SplitSpawn(bool energy)
     {
         int i;
         UnityEngine.Quaternion spawnAngle = PlayerObject.transform.rotation;
@@ -93,13 +93,13 @@ public class projectileSpawn : UnityEngine.MonoBehaviour
                 //sets spawn angle in accordance with the ship's direction
                 spawnAngle = PlayerObject.transform.rotation;
                 //multiplies for equidistant spawning with angle
-                spawnAngle *= UnityEngine.Quaternion.Euler(0, 0, (360 - (i * (energySpread + missileSpread))));
+                spawnAngle *= UnityEngine.Quaternion.Euler(0, 0, (360 - (i * (energy ? energySpread : missileSpread))));
 
                 //Instantiates energy or missile
-                if (((itemStorage.energyEquip == 1) && (energySplit == 1)))
+                if ((energy && (energySplit == 1)))
                     UnityEngine.Object.Instantiate(EnergyWeapon, transform.position, spawnAngle);
 
-                if (((itemStorage.missileEquip == 1) && (missileSplit == 1)))
+                if ((!energy && (missileSplit == 1)))
                     UnityEngine.Object.Instantiate(MissileWeapon, transform.position, spawnAngle);
             }
         }
@@ -110,23 +110,23 @@ public class projectileSpawn : UnityEngine.MonoBehaviour
             i = 2;
             spawnAngle = PlayerObject.transform.rotation;
             //spawns the original shot, which this effect theoritically swaps with
-            if (((itemStorage.energyEquip == 1) && (energySplit == 2)))
+            if ((energy && (energySplit == 2)))
                 UnityEngine.Object.Instantiate(EnergyWeapon, transform.position, spawnAngle);
 
-            if (((itemStorage.missileEquip == 1) && (missileSplit == 2)))
+            if ((!energy && (missileSplit == 2)))
                 UnityEngine.Object.Instantiate(MissileWeapon, transform.position, spawnAngle);
             for (; i >= -2; i -= 4)
             {
                 //sets spawn angle in accordance with the ship's direction
                 spawnAngle = PlayerObject.transform.rotation;
                 //multiplies for equidistant spawning with angle
-                spawnAngle *= UnityEngine.Quaternion.Euler(0, 0, (360 - (i * (energySpread + missileSpread))));
+                spawnAngle *= UnityEngine.Quaternion.Euler(0, 0, (360 - (i * (energy ? energySpread : missileSpread))));
 
                 //Instantiates energy or missile
-                if (((itemStorage.energyEquip == 1) && (energySplit == 2)))
+                if ((energy && (energySplit == 2)))
                     UnityEngine.Object.Instantiate(EnergyWeapon, transform.position, spawnAngle);
 
-                if (((itemStorage.missileEquip == 1) && (missileSplit == 2)))
+                if ((!energy && (missileSplit == 2)))
                     UnityEngine.Object.Instantiate(MissileWeapon, transform.position, spawnAngle);
             }
         }
@@ -137,10 +137,10 @@ public class projectileSpawn : UnityEngine.MonoBehaviour
             i = 6;
             spawnAngle = PlayerObject.transform.rotation;
             //spawns the original shot, which this effect theoritically swaps with
-            if (((itemStorage.energyEquip == 1) && (energySplit == 4)))
+            if ((energy && (energySplit == 4)))
                 UnityEngine.Object.Instantiate(EnergyWeapon, transform.position, spawnAngle);
 
-            if (((itemStorage.missileEquip == 1) && (missileSplit == 4)))
+            if ((!energy && (missileSplit == 4)))
                 UnityEngine.Object.Instantiate(MissileWeapon, transform.position, spawnAngle);
 
             for (; i >= -6; i -= 4)
@@ -148,12 +148,12 @@ public class projectileSpawn : UnityEngine.MonoBehaviour
                 //sets spawn angle in accordance with the ship's direction
                 spawnAngle = PlayerObject.transform.rotation;
                 //multiplies for equidistant spawning with angle
-                spawnAngle *= UnityEngine.Quaternion.Euler(0, 0, (360 - (i * (energySpread + missileSpread))));
+                spawnAngle *= UnityEngine.Quaternion.Euler(0, 0, (360 - (i * (energy ? energySpread : missileSpread))));
 
                 //Instantiates energy or missile
-                if (((itemStorage.energyEquip == 1) && (energySplit == 4)))
+                if ((energy && (energySplit == 4)))
                     UnityEngine.Object.Instantiate(EnergyWeapon, transform.position, spawnAngle);
-                if (((itemStorage.missileEquip == 1) && (missileSplit == 4)))
+                if ((!energy && (missileSplit == 4)))
                     UnityEngine.Object.Instantiate(MissileWeapon, transform.position, spawnAngle);
             }
         }

@@ -73,6 +73,8 @@ public class weaponEquip : UnityEngine.MonoBehaviour
             if ((type == 1) && (equipped == 1))
             {
                 i = itemStorageScript.openSlot();
+                if ((i == -1))
+                    return;
                 transform.position = storage[i].transform.position;
                 itemStorage.itemArray[i] = 1;
                 if ((this.gameObject.tag == "Energy"))
