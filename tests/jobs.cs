@@ -242,8 +242,10 @@ public class jobs
         Assert.Equal(new[] { 1, 1, 1, 0, 0, 0, 0, 0 }, itemStorage.itemArray);
         System.Array.Fill(itemStorage.itemArray, 1);
         var errors = new System.IO.StringWriter();
+        var stderr = System.Console.Error;
         System.Console.SetError(errors);
         Click("dualBlastObject");
+        System.Console.SetError(stderr);
         Assert.Empty(errors.ToString());
         Assert.Equal(Find("energyItemHolder").transform.position, Find("dualBlastObject").transform.position);
     }
