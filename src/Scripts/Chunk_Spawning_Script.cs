@@ -22,7 +22,7 @@ public class chunkSpawner : UnityEngine.MonoBehaviour
     public virtual void Start()
     {
 
-        playerScript = ((player)PlayerObject.GetComponent(typeof(player)));
+        playerScript = PlayerObject.GetComponent<player>();
 
         player.spawnRangeX = new UnityEngine.Vector2(PlayerObject.transform.position.x - spawnRange, PlayerObject.transform.position.x + spawnRange);
         player.spawnRangeY = new UnityEngine.Vector2(PlayerObject.transform.position.y - spawnRange, PlayerObject.transform.position.y + spawnRange);

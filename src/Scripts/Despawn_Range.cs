@@ -9,7 +9,7 @@ public class despawnRange : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        playerScript = ((player)PlayerObject.GetComponent(typeof(player)));
+        playerScript = PlayerObject.GetComponent<player>();
     }
 
     public virtual void Update()

@@ -18,7 +18,7 @@ public class projectileMovement : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        playerScript = ((player)PlayerObject.GetComponent(typeof(player)));
+        playerScript = PlayerObject.GetComponent<player>();
         rotation = transform.rotation.z;
 
         if (!(Life <= 0))

@@ -32,7 +32,7 @@ public class projectileSpawn : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        itemStorageScript = ((itemStorage)bottomGUI.GetComponent(typeof(itemStorage)));
+        itemStorageScript = bottomGUI.GetComponent<itemStorage>();
 
     }
 

@@ -35,9 +35,9 @@ public class weaponEquip : UnityEngine.MonoBehaviour
         var i = 0;
         var z = 0;
 
-        playerScript = ((player)bottomGUI.GetComponent(typeof(player)));
-        itemStorageScript = ((itemStorage)bottomGUI.GetComponent(typeof(itemStorage)));
-        projectileSpawnScript = ((projectileSpawn)weaponSpawner.GetComponent(typeof(projectileSpawn)));
+        playerScript = bottomGUI.GetComponent<player>();
+        itemStorageScript = bottomGUI.GetComponent<itemStorage>();
+        projectileSpawnScript = weaponSpawner.GetComponent<projectileSpawn>();
 
         for (; (i < storage.Length); i++)
             if ((transform.position == storage[i].transform.position) && (z == 0))

@@ -71,11 +71,6 @@ namespace UnityEngine
             return components.OfType<T>().FirstOrDefault();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return components.FirstOrDefault(type.IsInstanceOfType);
-        }
-
         public T AddComponent<T>() where T : Component, new()
         {
             var component = Add(new T());
