@@ -76,10 +76,10 @@ public class chunkSpawner : UnityEngine.MonoBehaviour
         int type = 0;
 
         //sets the number of spawns for initialization
-        int starX = ((int)(spawnRange * 5));
-        int asteroidX = ((int)(spawnRange * 2));
+        int starCount = ((int)(spawnRange * 5));
+        int asteroidCount = ((int)(spawnRange * 2));
 
-        while (starX > 0 || asteroidX > 0)
+        while (starCount > 0 || asteroidCount > 0)
         {
 
             //direction: 1 -> vertical, 0 -> horizontal, 3 -> initial spawn
@@ -109,24 +109,24 @@ public class chunkSpawner : UnityEngine.MonoBehaviour
 
             if (type <= 6)
             {
-                if (starX > 0)
+                if (starCount > 0)
                     UnityEngine.Object.Instantiate(SmallStar, temp, UnityEngine.Quaternion.identity);
 
-                if (asteroidX > 0)
+                if (asteroidCount > 0)
                     UnityEngine.Object.Instantiate(SmallAsteroid, temp, UnityEngine.Quaternion.identity);
             }
 
             if (((type > 6) && (type <= 8)))
             {
-                if (starX > 0)
+                if (starCount > 0)
                     UnityEngine.Object.Instantiate(MediumStar, temp, UnityEngine.Quaternion.identity);
 
-                if (asteroidX > 0)
+                if (asteroidCount > 0)
                     UnityEngine.Object.Instantiate(MediumAsteroid, temp, UnityEngine.Quaternion.identity);
             }
 
-            starX--;
-            asteroidX--;
+            starCount--;
+            asteroidCount--;
         }
     }
 

@@ -44,21 +44,21 @@ public class projectileMovement : UnityEngine.MonoBehaviour
 
     public virtual void OnTriggerEnter2D(UnityEngine.Collider2D temp)
     {
-        var x = 50;
-        var y = 10;
+        var dustCount = 50;
+        var particleCount = 10;
 
         if ((temp.gameObject.tag == "Destructible") || (temp.gameObject.tag == "asteroidParticle"))
         {
-            while (x >= 0)
+            while (dustCount >= 0)
             {
                 UnityEngine.Object.Instantiate(weaponDust, transform.position, UnityEngine.Quaternion.Euler(0, 0, ((transform.rotation.z * 180) + UnityEngine.Random.Range(-25f, 25f))));
-                x--;
+                dustCount--;
             }
 
-            while (y >= 0)
+            while (particleCount >= 0)
             {
                 UnityEngine.Object.Instantiate(this.weaponParticle, transform.position, UnityEngine.Quaternion.Euler(0, 0, UnityEngine.Random.Range(0, 360f)));
-                y--;
+                particleCount--;
             }
         }
     }

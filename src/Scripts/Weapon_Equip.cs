@@ -33,23 +33,23 @@ public class weaponEquip : UnityEngine.MonoBehaviour
     public virtual void Start()
     {
         var i = 0;
-        var z = 0;
+        var check = 0;
 
         playerScript = bottomGUI.GetComponent<player>();
         itemStorageScript = bottomGUI.GetComponent<itemStorage>();
         projectileSpawnScript = weaponSpawner.GetComponent<projectileSpawn>();
 
         for (; (i < storage.Length); i++)
-            if ((transform.position == storage[i].transform.position) && (z == 0))
+            if ((transform.position == storage[i].transform.position) && (check == 0))
             {
                 itemStorage.itemArray[i] = 1;
-                z = 1;
+                check = 1;
             }
     }
 
     public virtual void OnMouseDown()
     {
-        int type = 0, i = 0, z = 0;
+        int type = 0, i = 0, check = 0;
         if ((this.gameObject.tag == "Energy"))
             type = itemStorage.energyEquip;
 
@@ -58,12 +58,12 @@ public class weaponEquip : UnityEngine.MonoBehaviour
 
         if ((type == 0))
         {
-            for (; ((i < itemStorage.itemArray.Length) && (z == 0)); i++)
+            for (; ((i < itemStorage.itemArray.Length) && (check == 0)); i++)
                 if ((transform.position == storage[i].transform.position))
                 {
                     setWeapon();
                     itemStorage.itemArray[i] = 0;
-                    z = 1;
+                    check = 1;
                 }
 
             transform.position = weaponItemLocation.transform.position;
