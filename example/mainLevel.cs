@@ -23,7 +23,7 @@ public static class mainLevel
         var shipDust = Particle("shipDust", "particleDustLarge");
         var pieces = new GameObject[9];
         var parts = new GameObject[9];
-        for (var i = 0; i < 9; i++)
+        for (var i = 0; i < pieces.Length; i++)
         {
             pieces[i] = Particle(new[] { "asteroidPieceSmall", "asteroidPiece", "asteroidPieceLarge" }[i / 3] + (i % 3 + 1), "asteroidParticle", 0.1f * (i / 3 + 1));
             parts[i] = Particle(new[] { "smallShipParticle", "shipParticle", "largeShipParticle" }[i / 3] + (i % 3 + 1), "shipParticle");
@@ -33,7 +33,7 @@ public static class mainLevel
 
         var ores = new GameObject[9];
         var oreNames = new[] { "copper", "silver", "gold", "diamond", "uranium", "silicon", "crystal", "magnesium", "fluorite" };
-        for (var i = 0; i < 9; i++)
+        for (var i = 0; i < ores.Length; i++)
             ores[i] = Particle(oreNames[i] + "Ore", "Ore", 0.2f);
 
         spawner.PlayerObject = ship;
@@ -55,13 +55,13 @@ public static class mainLevel
         };
 
         var storage = new GameObject[8];
-        for (var i = 0; i < 8; i++)
+        for (var i = 0; i < storage.Length; i++)
             storage[i] = new GameObject("storageSlot" + (i + 1)) { transform = { position = new Vector3(i, -20, 0) } };
         var energyItemHolder = new GameObject("energyItemHolder") { transform = { position = new Vector3(9, -20, 0) } };
         var missileItemHolder = new GameObject("missileItemHolder") { transform = { position = new Vector3(10, -20, 0) } };
 
         var items = new[] { "singleBlastObject", "dualBlastObject", "streamLaserObject", "smallMissileObject" };
-        for (var i = 0; i < 4; i++)
+        for (var i = 0; i < items.Length; i++)
         {
             var item = new GameObject(items[i]) { tag = i < 3 ? "Energy" : "Missile", transform = { position = storage[i].transform.position } };
             var equip = item.AddComponent<weaponEquip>();

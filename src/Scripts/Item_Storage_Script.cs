@@ -17,7 +17,7 @@ public class itemStorage : UnityEngine.MonoBehaviour
         energyEquip = 0;
         missileEquip = 0;
         // Assume no storage items to start
-        for (; i <= 7; i++)
+        for (; i < itemArray.Length; i++)
             itemArray[i] = 0;
     }
 
